@@ -7,7 +7,6 @@ using System.IO;
 using set_jucha_aweekt;
 using static Db;
 
-string[] tables = { "국", "수", "바", "슬", "즐", "창", "통", "행" };
 string work = Path.Combine(AppContext.BaseDirectory, "work");
 if (Directory.Exists(work))
 {
@@ -37,18 +36,7 @@ foreach (object[] row in rows)
 	Exec(year, "insert into year_table (ano, anow, aweekt, asubj, ailsu) values (?, ?, ?, ?, ?)", row);
 }
 year.Close();
-foreach (string db in new[] { "sj1.mdb", "sj2.mdb" })
-{
-	OleDbConnection term = Open(db, "sj.sql");
-	foreach (string table in tables)
-	{
-		for (int sno = 1; sno <= 2; sno++)
-		{
-			Exec(term, "insert into " + table + " (sno, sgno, aweekt) values (?, ?, ?)", sno, "", "");
-		}
-	}
-	term.Close();
-}
+MakeTerms(2, "");
 
 new JuchaAssigner().set_jucha(true, true);
 
@@ -56,7 +44,7 @@ foreach (string db in new[] { "sj1.mdb", "sj2.mdb" })
 {
 	Console.WriteLine(db);
 	OleDbConnection term = Open(db);
-	foreach (string table in tables)
+	foreach (string table in Tables)
 	{
 		OleDbDataReader reader = new OleDbCommand("select sno, sgno, aweekt from " + table + " order by sno", term).ExecuteReader();
 		while (reader.Read())

@@ -35,18 +35,7 @@ namespace set_jucha_aweekt.Tests
 				Exec(year, "insert into year_table (ano, anow, aweekt, asubj, ailsu) values (?, ?, ?, ?, ?)", row.ano, "n" + row.ano, "w" + row.ano, row.asubj, row.ailsu);
 			}
 			year.Close();
-			foreach (string db in new[] { "sj1.mdb", "sj2.mdb" })
-			{
-				OleDbConnection term = Open(db, "sj.sql");
-				foreach (string table in new[] { "국", "수", "바", "슬", "즐", "창", "통", "행" })
-				{
-					for (int sno = 1; sno <= 3; sno++)
-					{
-						Exec(term, "insert into " + table + " (sno, sgno, aweekt) values (?, ?, ?)", sno, "old", "old");
-					}
-				}
-				term.Close();
-			}
+			MakeTerms(3, "old");
 		}
 
 		public void Dispose()
