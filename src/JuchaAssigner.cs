@@ -158,8 +158,10 @@ namespace set_jucha_aweekt
 
 			if (hh == true)
 			{
-				// The 행 table takes every row with ailsu '4', whatever its subject. It is not
-				// blanked first, so rows past the last one read keep their earlier values.
+				// The 행 table takes every row with ailsu '4', whatever its subject. It is
+				// blanked first, like the subject tables.
+				OleDbCommand cmd = new OleDbCommand("update 행 set sgno ='', aweekt = ''", conn);
+				cmd.ExecuteNonQuery();
 				OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (ano < " + modok + ") and (ailsu = '4') order by ano ", conn1);
 				rsd = cmd2.ExecuteReader();
 				
@@ -268,6 +270,8 @@ namespace set_jucha_aweekt
 			{
 				// The second-half 행 rows are numbered from sno 1 again, not continued from the
 				// first half.
+				OleDbCommand cmd = new OleDbCommand("update 행 set sgno ='', aweekt = ''", conn2);
+				cmd.ExecuteNonQuery();
 				OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (ano >= " + modok + ") and (ailsu in ('4')) order by ano ", conn1);
 				rsd = cmd2.ExecuteReader();
 				sno = 1;
@@ -403,6 +407,8 @@ namespace set_jucha_aweekt
 
 			if (hh == true)
 			{
+				OleDbCommand cmd = new OleDbCommand("update 행 set sgno ='', aweekt = ''", conn);
+				cmd.ExecuteNonQuery();
 				OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (ano < " + modok + ") and (ailsu = '4') order by ano ", conn1);
 				rsd = cmd2.ExecuteReader();
 
@@ -505,6 +511,8 @@ namespace set_jucha_aweekt
 			}
 			if (hh == true)
 			{
+				OleDbCommand cmd = new OleDbCommand("update 행 set sgno ='', aweekt = ''", conn2);
+				cmd.ExecuteNonQuery();
 				OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (ano >= " + modok + ") and (ailsu in ('4')) order by ano ", conn1);
 				rsd = cmd2.ExecuteReader();
 				sno = 1;
@@ -692,6 +700,8 @@ namespace set_jucha_aweekt
 
 				if (hh == true)
 				{
+					OleDbCommand cmd = new OleDbCommand("update 행 set sgno ='', aweekt = ''", Conn1);
+					cmd.ExecuteNonQuery();
 					OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (ano < " + modok + ") and (ailsu = '4') order by ano ", Conn);
 					rsd = cmd2.ExecuteReader();
 
@@ -793,6 +803,8 @@ namespace set_jucha_aweekt
 				}
 				if (hh == true)
 				{
+					OleDbCommand cmd = new OleDbCommand("update 행 set sgno ='', aweekt = ''", Conn2);
+					cmd.ExecuteNonQuery();
 					OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (ano >= " + modok + ") and (ailsu in ('4')) order by ano ", Conn);
 					rsd = cmd2.ExecuteReader();
 					sno = 1;

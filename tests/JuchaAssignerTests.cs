@@ -64,11 +64,11 @@ namespace set_jucha_aweekt.Tests
 			Assert.Equal("n1/w1,n3/w3,/", Rows("sj1.mdb", "국"));
 			Assert.Equal("n2/w2,/,/", Rows("sj1.mdb", "창"));
 			Assert.Equal("n4/w4,/,/", Rows("sj1.mdb", "통"));
-			Assert.Equal("n6/w6,old/old,old/old", Rows("sj1.mdb", "행"));
+			Assert.Equal("n6/w6,/,/", Rows("sj1.mdb", "행"));
 			Assert.Equal("n10/w10,/,/", Rows("sj2.mdb", "국"));
 			Assert.Equal("n11/w11,/,/", Rows("sj2.mdb", "창"));
 			Assert.Equal("n12/w12,/,/", Rows("sj2.mdb", "통"));
-			Assert.Equal("n13/w13,old/old,old/old", Rows("sj2.mdb", "행"));
+			Assert.Equal("n13/w13,/,/", Rows("sj2.mdb", "행"));
 		}
 
 		[Fact]
