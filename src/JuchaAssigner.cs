@@ -35,7 +35,7 @@ namespace set_jucha_aweekt
 			string ConnSJ1 = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=sj1.mdb";
 			string ConnSJ2 = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=sj2.mdb";
 
-			OleDbConnection conn1 = new OleDbConnection(ConnJUCHAY);
+			using OleDbConnection conn1 = new OleDbConnection(ConnJUCHAY);
 			conn1.Open();
 
 			// The split point is read from st2 of the time_table row whose u1 is '2'. If no such
@@ -49,7 +49,7 @@ namespace set_jucha_aweekt
 			string modok = rsd[0].ToString();
 			rsd.Close();
 
-			OleDbConnection conn = new OleDbConnection(ConnSJ1);
+			using OleDbConnection conn = new OleDbConnection(ConnSJ1);
 			conn.Open();
 
 			int sno = 1;
@@ -184,7 +184,7 @@ namespace set_jucha_aweekt
 			// supplies both halves.
 			conn.Close();
 
-			OleDbConnection conn2 = new OleDbConnection(ConnSJ2);
+			using OleDbConnection conn2 = new OleDbConnection(ConnSJ2);
 			conn2.Open();
 
 			if (ss == true)
@@ -303,7 +303,7 @@ namespace set_jucha_aweekt
 			string ConnSJ1 = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=sj1.mdb";
 			string ConnSJ2 = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=sj2.mdb";
 
-			OleDbConnection conn1 = new OleDbConnection(ConnJUCHAY);
+			using OleDbConnection conn1 = new OleDbConnection(ConnJUCHAY);
 			conn1.Open();
 
 			OleDbCommand cmd1 = new OleDbCommand("Select st2 From time_table Where u1 = '2' ", conn1);
@@ -312,7 +312,7 @@ namespace set_jucha_aweekt
 			string modok = rsd[0].ToString();
 			rsd.Close();
 
-			OleDbConnection conn = new OleDbConnection(ConnSJ1);
+			using OleDbConnection conn = new OleDbConnection(ConnSJ1);
 			conn.Open();
 
 			int sno = 1;
@@ -429,7 +429,7 @@ namespace set_jucha_aweekt
 
 			conn.Close();
 
-			OleDbConnection conn2 = new OleDbConnection(ConnSJ2);
+			using OleDbConnection conn2 = new OleDbConnection(ConnSJ2);
 			conn2.Open();
 
 			if (ss == true)
@@ -546,11 +546,11 @@ namespace set_jucha_aweekt
 			string ConnSJ1 = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=sj1.mdb";
 			string ConnSJ2 = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=sj2.mdb";
 
-			OleDbConnection conn1 = new OleDbConnection(ConnJUCHAY);
+			using OleDbConnection conn1 = new OleDbConnection(ConnJUCHAY);
 			conn1.Open();
-			OleDbConnection conn = new OleDbConnection(ConnSJ1);
+			using OleDbConnection conn = new OleDbConnection(ConnSJ1);
 			conn.Open();
-			OleDbConnection conn2 = new OleDbConnection(ConnSJ2);
+			using OleDbConnection conn2 = new OleDbConnection(ConnSJ2);
 			conn2.Open();
 
 			// The connections stay open across the call and are closed here, because the overload

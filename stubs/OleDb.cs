@@ -9,7 +9,7 @@ using Microsoft.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
-	public class OleDbConnection
+	public class OleDbConnection : IDisposable
 	{
 		internal readonly SqliteConnection Sqlite;
 
@@ -23,6 +23,8 @@ namespace System.Data.OleDb
 		public void Open() => Sqlite.Open();
 
 		public void Close() => Sqlite.Close();
+
+		public void Dispose() => Sqlite.Dispose();
 	}
 
 	public class OleDbParameterCollection
