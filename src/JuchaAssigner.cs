@@ -35,12 +35,12 @@ namespace set_jucha_aweekt
 			string ConnSJ1 = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=sj1.mdb";
 			string ConnSJ2 = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=sj2.mdb";
 
-			using OleDbConnection conn1 = new OleDbConnection(ConnJUCHAY);
-			conn1.Open();
+			using OleDbConnection connYear = new OleDbConnection(ConnJUCHAY);
+			connYear.Open();
 
 			// The split point is read from st2 of the time_table row whose u1 is '2'. If no such
 			// row exists, Read returns false and the indexer on the next line throws.
-			OleDbCommand cmd1 = new OleDbCommand("Select st2 From time_table Where u1 = '2' ", conn1);
+			OleDbCommand cmd1 = new OleDbCommand("Select st2 From time_table Where u1 = '2' ", connYear);
 			OleDbDataReader rsd = cmd1.ExecuteReader();
 			rsd.Read();
 			// modok is pasted into the SQL as a bare number, so it must be numeric text. Worked
@@ -67,7 +67,7 @@ namespace set_jucha_aweekt
 
 						// The order by ano matters because rows are matched by position, not by
 						// key. The nth timetable row in ano order lands on the row whose sno is n.
-						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj = '국') and (ano < " + modok + ") and (ailsu in ('1', '5')) order by ano ", conn1);
+						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj = '국') and (ano < " + modok + ") and (ailsu in ('1', '5')) order by ano ", connYear);
 					rsd = cmd2.ExecuteReader();
 					
 					sno = 1;
@@ -93,7 +93,7 @@ namespace set_jucha_aweekt
 				{
 					// The 창 table collects rows from six asubj values. They are interleaved in one
 					// ano order, not grouped by subject.
-					OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj in ('창', '자', '동', '봉', '진', '안')) and (ano < " + modok + ") and (ailsu in ('1', '5')) order by ano ", conn1);
+					OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj in ('창', '자', '동', '봉', '진', '안')) and (ano < " + modok + ") and (ailsu in ('1', '5')) order by ano ", connYear);
 					rsd = cmd2.ExecuteReader();
 					sno = 1;
 					while (rsd.Read())
@@ -112,7 +112,7 @@ namespace set_jucha_aweekt
 				{
 					// The 통 table likewise takes rows from four asubj values in a single ano
 					// sequence.
-					OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj in ('통', '바', '슬', '즐')) and (ano < " + modok + ") and (ailsu in ('1', '5')) order by ano ", conn1);
+					OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj in ('통', '바', '슬', '즐')) and (ano < " + modok + ") and (ailsu in ('1', '5')) order by ano ", connYear);
 					rsd = cmd2.ExecuteReader();
 					
 					sno = 1;
@@ -135,7 +135,7 @@ namespace set_jucha_aweekt
 						// For every other subject, the asubj filter is the table name itself,
 						// passed as a parameter. The table name in the update is concatenated into
 						// the SQL.
-						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj = ?) and (ano < " + modok + ") and (ailsu in ('1', '5')) order by ano ", conn1);
+						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj = ?) and (ano < " + modok + ") and (ailsu in ('1', '5')) order by ano ", connYear);
 						cmd2.Parameters.AddWithValue("@asubj", sd1);
 					rsd = cmd2.ExecuteReader();
 					
@@ -162,7 +162,7 @@ namespace set_jucha_aweekt
 				// blanked first, like the subject tables.
 				OleDbCommand cmd = new OleDbCommand("update 행 set sgno ='', aweekt = ''", conn);
 				cmd.ExecuteNonQuery();
-				OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (ano < " + modok + ") and (ailsu = '4') order by ano ", conn1);
+				OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (ano < " + modok + ") and (ailsu = '4') order by ano ", connYear);
 				rsd = cmd2.ExecuteReader();
 				
 				sno = 1;
@@ -180,7 +180,7 @@ namespace set_jucha_aweekt
 			}
 
 
-			// All sj1 writes finish before sj2 is opened. conn1 stays open throughout, because it
+			// All sj1 writes finish before sj2 is opened. connYear stays open throughout, because it
 			// supplies both halves.
 			conn.Close();
 
@@ -200,7 +200,7 @@ namespace set_jucha_aweekt
 					{
 						// Same per-subject rules as the first block, but with ano >= modok. Each
 						// timetable row therefore lands in exactly one of the two databases.
-						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj = '국') and (ano >= " + modok + ") and (ailsu in ('1', '5')) order by ano ", conn1);
+						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj = '국') and (ano >= " + modok + ") and (ailsu in ('1', '5')) order by ano ", connYear);
 						rsd = cmd2.ExecuteReader();
 						sno = 1;
 						while (rsd.Read())
@@ -216,7 +216,7 @@ namespace set_jucha_aweekt
 					}
 					else if (sd1 == "창")
 					{
-						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj in ('창', '자', '동', '봉', '진', '안')) and (ano >= " + modok + ") and (ailsu in ('1', '5')) order by ano ", conn1);
+						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj in ('창', '자', '동', '봉', '진', '안')) and (ano >= " + modok + ") and (ailsu in ('1', '5')) order by ano ", connYear);
 						rsd = cmd2.ExecuteReader();
 						sno = 1;
 						while (rsd.Read())
@@ -232,7 +232,7 @@ namespace set_jucha_aweekt
 					}
 					else if (sd1 == "통")
 					{
-						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj in ('통', '바', '슬', '즐')) and (ano >= " + modok + ") and (ailsu in ('1', '5')) order by ano ", conn1);
+						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj in ('통', '바', '슬', '즐')) and (ano >= " + modok + ") and (ailsu in ('1', '5')) order by ano ", connYear);
 						rsd = cmd2.ExecuteReader();
 						sno = 1;
 						while (rsd.Read())
@@ -248,7 +248,7 @@ namespace set_jucha_aweekt
 					}
 					else
 					{
-					         OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj = ?) and (ano >= " + modok + ") and (ailsu in ('1', '5')) order by ano ", conn1);
+					         OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj = ?) and (ano >= " + modok + ") and (ailsu in ('1', '5')) order by ano ", connYear);
 						cmd2.Parameters.AddWithValue("@asubj", sd1);
 						rsd = cmd2.ExecuteReader();
 						sno = 1;
@@ -272,7 +272,7 @@ namespace set_jucha_aweekt
 				// first half.
 				OleDbCommand cmd = new OleDbCommand("update 행 set sgno ='', aweekt = ''", conn2);
 				cmd.ExecuteNonQuery();
-				OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (ano >= " + modok + ") and (ailsu in ('4')) order by ano ", conn1);
+				OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (ano >= " + modok + ") and (ailsu in ('4')) order by ano ", connYear);
 				rsd = cmd2.ExecuteReader();
 				sno = 1;
 				while (rsd.Read())
@@ -290,7 +290,7 @@ namespace set_jucha_aweekt
 
 			conn2.Close();
 			rsd.Close();
-			conn1.Close();
+			connYear.Close();
 		}
 
 		/// <summary>
@@ -303,10 +303,10 @@ namespace set_jucha_aweekt
 			string ConnSJ1 = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=sj1.mdb";
 			string ConnSJ2 = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=sj2.mdb";
 
-			using OleDbConnection conn1 = new OleDbConnection(ConnJUCHAY);
-			conn1.Open();
+			using OleDbConnection connYear = new OleDbConnection(ConnJUCHAY);
+			connYear.Open();
 
-			OleDbCommand cmd1 = new OleDbCommand("Select st2 From time_table Where u1 = '2' ", conn1);
+			OleDbCommand cmd1 = new OleDbCommand("Select st2 From time_table Where u1 = '2' ", connYear);
 			OleDbDataReader rsd = cmd1.ExecuteReader();
 			rsd.Read();
 			string modok = rsd[0].ToString();
@@ -328,7 +328,7 @@ namespace set_jucha_aweekt
 					if (sd1 == "국")
 					{
 
-						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj = '국') and (ano < " + modok + ") and (ailsu in ('1', '5')) order by ano ", conn1);
+						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj = '국') and (ano < " + modok + ") and (ailsu in ('1', '5')) order by ano ", connYear);
 						rsd = cmd2.ExecuteReader();
 
 						sno = 1;
@@ -347,7 +347,7 @@ namespace set_jucha_aweekt
 					}
 					else if (sd1 == "창")
 					{
-						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj in ('창', '자', '동', '봉', '진', '안')) and (ano < " + modok + ") and (ailsu in ('1', '5')) order by ano ", conn1);
+						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj in ('창', '자', '동', '봉', '진', '안')) and (ano < " + modok + ") and (ailsu in ('1', '5')) order by ano ", connYear);
 						rsd = cmd2.ExecuteReader();
 						sno = 1;
 						while (rsd.Read())
@@ -364,7 +364,7 @@ namespace set_jucha_aweekt
 					}
 					else if (sd1 == "통")
 					{
-						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj in ('통', '바', '슬', '즐')) and (ano < " + modok + ") and (ailsu in ('1', '5')) order by ano ", conn1);
+						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj in ('통', '바', '슬', '즐')) and (ano < " + modok + ") and (ailsu in ('1', '5')) order by ano ", connYear);
 						rsd = cmd2.ExecuteReader();
 
 						sno = 1;
@@ -384,7 +384,7 @@ namespace set_jucha_aweekt
 					{
 
 
-						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj = ?) and (ano < " + modok + ") and (ailsu in ('1', '5')) order by ano ", conn1);
+						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj = ?) and (ano < " + modok + ") and (ailsu in ('1', '5')) order by ano ", connYear);
 						cmd2.Parameters.AddWithValue("@asubj", sd1);
 						rsd = cmd2.ExecuteReader();
 
@@ -409,7 +409,7 @@ namespace set_jucha_aweekt
 			{
 				OleDbCommand cmd = new OleDbCommand("update 행 set sgno ='', aweekt = ''", conn);
 				cmd.ExecuteNonQuery();
-				OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (ano < " + modok + ") and (ailsu = '4') order by ano ", conn1);
+				OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (ano < " + modok + ") and (ailsu = '4') order by ano ", connYear);
 				rsd = cmd2.ExecuteReader();
 
 				sno = 1;
@@ -443,7 +443,7 @@ namespace set_jucha_aweekt
 
 					if (sd1 == "국")
 					{
-						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj = '국') and (ano >= " + modok + ") and (ailsu in ('1', '5')) order by ano ", conn1);
+						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj = '국') and (ano >= " + modok + ") and (ailsu in ('1', '5')) order by ano ", connYear);
 						rsd = cmd2.ExecuteReader();
 						sno = 1;
 						while (rsd.Read())
@@ -459,7 +459,7 @@ namespace set_jucha_aweekt
 					}
 					else if (sd1 == "창")
 					{
-						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj in ('창', '자', '동', '봉', '진', '안')) and (ano >= " + modok + ") and (ailsu in ('1', '5')) order by ano ", conn1);
+						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj in ('창', '자', '동', '봉', '진', '안')) and (ano >= " + modok + ") and (ailsu in ('1', '5')) order by ano ", connYear);
 						rsd = cmd2.ExecuteReader();
 						sno = 1;
 						while (rsd.Read())
@@ -475,7 +475,7 @@ namespace set_jucha_aweekt
 					}
 					else if (sd1 == "통")
 					{
-						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj in ('통', '바', '슬', '즐')) and (ano >= " + modok + ") and (ailsu in ('1', '5')) order by ano ", conn1);
+						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj in ('통', '바', '슬', '즐')) and (ano >= " + modok + ") and (ailsu in ('1', '5')) order by ano ", connYear);
 						rsd = cmd2.ExecuteReader();
 						sno = 1;
 						while (rsd.Read())
@@ -491,7 +491,7 @@ namespace set_jucha_aweekt
 					}
 					else
 					{
-						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj = ?) and (ano >= " + modok + ") and (ailsu in ('1', '5')) order by ano ", conn1);
+						OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (asubj = ?) and (ano >= " + modok + ") and (ailsu in ('1', '5')) order by ano ", connYear);
 						cmd2.Parameters.AddWithValue("@asubj", sd1);
 						rsd = cmd2.ExecuteReader();
 						sno = 1;
@@ -513,7 +513,7 @@ namespace set_jucha_aweekt
 			{
 				OleDbCommand cmd = new OleDbCommand("update 행 set sgno ='', aweekt = ''", conn2);
 				cmd.ExecuteNonQuery();
-				OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (ano >= " + modok + ") and (ailsu in ('4')) order by ano ", conn1);
+				OleDbCommand cmd2 = new OleDbCommand("Select anow, aweekt From year_table Where (ano >= " + modok + ") and (ailsu in ('4')) order by ano ", connYear);
 				rsd = cmd2.ExecuteReader();
 				sno = 1;
 				while (rsd.Read())
@@ -530,7 +530,7 @@ namespace set_jucha_aweekt
 
 			conn2.Close();
 			rsd.Close();
-			conn1.Close();
+			connYear.Close();
 		}
 
 		/// <summary>
@@ -546,8 +546,8 @@ namespace set_jucha_aweekt
 			string ConnSJ1 = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=sj1.mdb";
 			string ConnSJ2 = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=sj2.mdb";
 
-			using OleDbConnection conn1 = new OleDbConnection(ConnJUCHAY);
-			conn1.Open();
+			using OleDbConnection connYear = new OleDbConnection(ConnJUCHAY);
+			connYear.Open();
 			using OleDbConnection conn = new OleDbConnection(ConnSJ1);
 			conn.Open();
 			using OleDbConnection conn2 = new OleDbConnection(ConnSJ2);
@@ -555,11 +555,11 @@ namespace set_jucha_aweekt
 
 			// The connections stay open across the call and are closed here, because the overload
 			// below never closes what it is given.
-			set_jucha_list(ss, hh, msd, hakgi, conn1, conn, conn2);
+			set_jucha_list(ss, hh, msd, hakgi, connYear, conn, conn2);
 
 			conn.Close();
 			conn2.Close();
-			conn1.Close();
+			connYear.Close();
 		}
 
 
